@@ -95,6 +95,10 @@ namespace UnityEngine
 			{
 				string next = pending;
 				pending = null;
+				tap = null;
+				press = null;
+				typed = null;
+				touches = new Touch[0];
 				Load(next);
 			}
 		}
