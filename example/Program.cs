@@ -17,7 +17,6 @@ static public class Program
 	{
 		Player.build = Scenes.Build;
 		Player.quit = false;
-		Time.timeScale = 1;
 		Player.Load("main_menu");
 	}
 
