@@ -10,7 +10,14 @@ static public class Program
 		Start();
 		string line;
 		while (!Player.quit && (line = Console.ReadLine()) != null)
-			Run(line);
+			try
+			{
+				Run(line);
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException)
+			{
+				Console.WriteLine("bad command: " + line);
+			}
 	}
 
 	static public void Start()

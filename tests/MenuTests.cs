@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -11,6 +13,21 @@ public class MenuTests
 		foreach (string drawn in new[] { "texture bg 0,0,1280,800", "label \"\" 60,40,447,263", "button btn_play ", "button btn_practice ", "button btn_Privacy ", "button btn_rate ", "button btn_more_game ", "button music_on ", "button sound_on ", "button exit_guistyle " })
 			Assert.Contains(drawn, screen);
 		Assert.DoesNotContain("plays", Game.Start(music: 1));
+
+		StringWriter output = new StringWriter();
+		TextWriter console = Console.Out;
+		Console.SetIn(new StringReader("click 10\nshow\n"));
+		Console.SetOut(output);
+		try
+		{
+			Program.Main();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.Contains("bad command: click 10\n", output.ToString());
+		Assert.Contains("button btn_play", output.ToString());
 	}
 
 	[Fact]

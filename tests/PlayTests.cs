@@ -125,6 +125,8 @@ public class PlayTests
 		Game.Practice();
 		Game.Run("hold 1150 680 20", "trigger manna(Clone) Cue Stick", "collide manna(Clone) " + first);
 		Assert.Equal(penalty, Controller.minus);
+		Game.Run("trigger pocket1 yellow(Clone)", "wait 5");
+		Assert.Contains("label \"-" + penalty + "\"", Game.Run("show"));
 	}
 
 	[Fact]
@@ -152,6 +154,16 @@ public class PlayTests
 		Assert.Equal("(-22.30, -1.54, 5.15)", Game.Find("manna(Clone)").transform.position.ToString());
 		Game.Run("click 1100 60", "wait 0.02");
 		Assert.Contains("label \"-4\"", Game.Run("show"));
+
+		Game.Shot("collide manna(Clone) red3", "trigger pocket3 red3");
+		Assert.Contains("texture fool", Game.Shot("collide manna(Clone) blue(Clone)", "trigger pocket2 yellow(Clone)", "wait 0.1", "show"));
+		Assert.Contains("label \"-8\"", Game.Run("show"));
+		Game.Shot("collide manna(Clone) black(Clone)", "trigger pocket1 manna(Clone)");
+		Game.Run("click 1100 60", "wait 0.02");
+		Assert.Contains("label \"-15\"", Game.Run("show"));
+		Game.Shot("collide manna(Clone) blue(Clone)", "trigger pocket3 red4");
+		Assert.True(Controller.red);
+		Assert.Contains("label \"-20\"", Game.Run("show"));
 	}
 
 	[Fact]
@@ -191,6 +203,10 @@ public class PlayTests
 			Assert.Equal(0, Game.Find("laal").transform.childCount);
 			Game.Shot("collide manna(Clone) yellow(Clone)");
 			Assert.True(Controller.yel);
+			Game.Shot("collide manna(Clone) green(Clone)", "trigger pocket2 yellow(Clone)");
+			Assert.NotNull(Game.Find("yellow(Clone)"));
+			Assert.True(Controller.yel);
+			Game.Run("click 850 480", "wait 0.02");
 			foreach (string colour in new[] { "yellow", "green", "brown", "blue", "pink" })
 			{
 				Game.Shot("collide manna(Clone) " + colour + "(Clone)", "trigger pocket2 " + colour + "(Clone)");
@@ -199,7 +215,7 @@ public class PlayTests
 			Assert.True(Controller.bla);
 			Game.Shot("collide manna(Clone) black(Clone)", "trigger pocket2 black(Clone)");
 			string over = Game.Run("show");
-			Assert.Contains("label \"Alice : 27   Bob : 1\"", over);
+			Assert.Contains("label \"Alice : 23   Bob : 1\"", over);
 			Assert.Contains("label \"Alice Wins\"", over);
 			string next = Game.Run(button);
 			Assert.Contains(button == "click 640 500" ? "scene main_menu" : "ad ShowInterstitial\nscene Play", next);

@@ -459,7 +459,7 @@ public class Controller : MonoBehaviour
 		
 		else if(bla  || (any && tbla))
 			minus=7;
-		else
+		else if(minus<4)
 			minus=4;
 		
 		
@@ -480,7 +480,7 @@ public class Controller : MonoBehaviour
 		cbcount++;
 			if(cbcount%3==0)
 				cbb();
-		if(yel)
+		if(yel && minus==0)
 		{
 			yel=false;
 			gre=true;
@@ -504,7 +504,7 @@ public class Controller : MonoBehaviour
 				minus=6;
 			else if(any && tbla)
 				minus=7;
-			else
+			else if(minus<4)
 				minus=4;
 			
 			ball_yellow=(GameObject)Instantiate(yellow_pre);
@@ -521,7 +521,7 @@ public class Controller : MonoBehaviour
 		cbcount++;
 			if(cbcount%3==0)
 				cbb();
-		if(gre)
+		if(gre && minus==0)
 		{
 			gre=false;
 			bro=true;
@@ -543,7 +543,7 @@ public class Controller : MonoBehaviour
 				minus=6;
 			else if(any && tbla)
 				minus=7;
-			else
+			else if(minus<4)
 				minus=4;
 			
 			ball_green=(GameObject)Instantiate(green_pre);
@@ -561,7 +561,7 @@ public class Controller : MonoBehaviour
 		cbcount++;
 			if(cbcount%3==0)
 				cbb();
-		if(bro)
+		if(bro && minus==0)
 		{
 			bro=false;
 			blu=true;
@@ -583,7 +583,7 @@ public class Controller : MonoBehaviour
 				minus=6;
 			else if(any && tbla)
 				minus=7;
-			else
+			else if(minus<4)
 				minus=4;
 			
 			ball_brown=(GameObject)Instantiate(brown_pre);
@@ -601,7 +601,7 @@ public class Controller : MonoBehaviour
 		cbcount++;
 			if(cbcount%3==0)
 				cbb();
-		if(blu)
+		if(blu && minus==0)
 		{
 			blu=false;
 			pin=true;
@@ -621,7 +621,7 @@ public class Controller : MonoBehaviour
 				minus=6;
 			else if(any && tbla)
 				minus=7;
-			else
+			else if(minus<5)
 				minus=5;
 			
 			ball_blue=(GameObject)Instantiate(blue_pre);
@@ -639,7 +639,7 @@ public class Controller : MonoBehaviour
 		cbcount++;
 			if(cbcount%3==0)
 				cbb();
-		if(pin)
+		if(pin && minus==0)
 		{
 			pin=false;
 			bla=true;
@@ -657,7 +657,7 @@ public class Controller : MonoBehaviour
 		{
 			if(any && tbla)
 				minus=7;
-			else
+			else if(minus<6)
 				minus=6;
 			
 			ball_pink=(GameObject)Instantiate(pink_pre);
@@ -736,7 +736,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -788,7 +788,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -839,7 +839,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -889,7 +889,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -938,7 +938,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -988,7 +988,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -1038,7 +1038,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -1088,7 +1088,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -1138,7 +1138,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();
@@ -1188,7 +1188,7 @@ public class Controller : MonoBehaviour
 			
 			regen();
 		}
-		else if(red)
+		else if(red && minus==0)
 		{
 			plus=1;
 			regen();

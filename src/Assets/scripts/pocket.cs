@@ -14,9 +14,9 @@ public class pocket : MonoBehaviour {
 		if (naam.StartsWith("red")) {
 			if (!Controller.red)
 				fal = true;
-		} else if (naam != "manna(Clone)" && !Controller.any) {
-			if ((naam == "yellow(Clone)" && !Controller.yel) || (naam == "green(Clone)" && !Controller.gre) || (naam == "brown(Clone)" && !Controller.bro)
-				|| (naam == "blue(Clone)" && !Controller.blu) || (naam == "pink(Clone)" && !Controller.pin) || (naam == "black(Clone)" && !Controller.bla))
+		} else if (naam != "manna(Clone)") {
+			if ((naam == "yellow(Clone)" && !Controller.yel && !Controller.tyel) || (naam == "green(Clone)" && !Controller.gre && !Controller.tgre) || (naam == "brown(Clone)" && !Controller.bro && !Controller.tbro)
+				|| (naam == "blue(Clone)" && !Controller.blu && !Controller.tblu) || (naam == "pink(Clone)" && !Controller.pin && !Controller.tpin) || (naam == "black(Clone)" && !Controller.bla && !Controller.tbla))
 				fal = true;
 		}
 		Destroy(other.gameObject);
