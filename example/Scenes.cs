@@ -77,9 +77,9 @@ static public class Scenes
 		}
 		Add<Collider>(Place(new GameObject("border"), -6.5f, table, 6.15f));
 
-		GameObject music = new GameObject("Music");
-		Add<muyic>(music);
-		Add<AudioSource>(music);
+		GameObject background = new GameObject("Music");
+		Add<music>(background);
+		Add<AudioSource>(background);
 		controller.lr = Add<LineRenderer>(new GameObject("lr"));
 		controller.blr = Add<LineRenderer>(new GameObject("blr"));
 		controller.metal = new PhysicMaterial();

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 [Serializable]
-public class muyic : MonoBehaviour
+public class music : MonoBehaviour
 {
 	public AudioClip bg;
 
