@@ -154,7 +154,7 @@ public class main_menu : MonoBehaviour
 		}
 		udfstart();
 		Handheld.StopActivityIndicator();
-		exit_controller = (Exit_Controller)gameObject.GetComponent(typeof(Exit_Controller));
+		exit_controller = GetComponent<Exit_Controller>();
 	}
 
 	public virtual void udfstart()

@@ -251,13 +251,13 @@ public class Controller : MonoBehaviour
 		tpin=false;
 		tbla=false;
 		
-		ball_main=(GameObject)Instantiate(ball_pre);
-		ball_yellow=(GameObject)Instantiate(yellow_pre);
-		ball_green=(GameObject)Instantiate(green_pre);
-		ball_brown=(GameObject)Instantiate(brown_pre);
-		ball_blue=(GameObject)Instantiate(blue_pre);
-		ball_pink=(GameObject)Instantiate(pink_pre);
-		ball_black=(GameObject)Instantiate(black_pre);
+		ball_main=Instantiate(ball_pre);
+		ball_yellow=Instantiate(yellow_pre);
+		ball_green=Instantiate(green_pre);
+		ball_brown=Instantiate(brown_pre);
+		ball_blue=Instantiate(blue_pre);
+		ball_pink=Instantiate(pink_pre);
+		ball_black=Instantiate(black_pre);
 		danda.SetActive(false);
 		top_cam.SetActive(true);
 		
@@ -368,7 +368,7 @@ public class Controller : MonoBehaviour
 	{
 
 		yield return new WaitForSeconds(2f);
-		ball_main=(GameObject)Instantiate(ball_pre);
+		ball_main=Instantiate(ball_pre);
 		mset=true;
 		
 		red1=GameObject.Find("red1");
@@ -493,7 +493,7 @@ public class Controller : MonoBehaviour
 			red=true;
 			plus=2;
 			
-			ball_yellow=(GameObject)Instantiate(yellow_pre);
+			ball_yellow=Instantiate(yellow_pre);
 		}
 		else
 		{
@@ -507,7 +507,7 @@ public class Controller : MonoBehaviour
 			else if(minus<4)
 				minus=4;
 			
-			ball_yellow=(GameObject)Instantiate(yellow_pre);
+			ball_yellow=Instantiate(yellow_pre);
 		}
 		
 		ball.next=false;
@@ -533,7 +533,7 @@ public class Controller : MonoBehaviour
 			tgre=false;
 			red=true;
 			plus=3;
-			ball_green=(GameObject)Instantiate(green_pre);
+			ball_green=Instantiate(green_pre);
 		}
 		else
 		{
@@ -546,7 +546,7 @@ public class Controller : MonoBehaviour
 			else if(minus<4)
 				minus=4;
 			
-			ball_green=(GameObject)Instantiate(green_pre);
+			ball_green=Instantiate(green_pre);
 		}
 		
 		ball.next=false;
@@ -573,7 +573,7 @@ public class Controller : MonoBehaviour
 			tbro=false;
 			red=true;
 			plus=4;
-			ball_brown=(GameObject)Instantiate(brown_pre);
+			ball_brown=Instantiate(brown_pre);
 		}
 		else
 		{
@@ -586,7 +586,7 @@ public class Controller : MonoBehaviour
 			else if(minus<4)
 				minus=4;
 			
-			ball_brown=(GameObject)Instantiate(brown_pre);
+			ball_brown=Instantiate(brown_pre);
 		}
 		
 		ball.next=false;
@@ -613,7 +613,7 @@ public class Controller : MonoBehaviour
 			tblu=false;
 			red=true;
 			plus=5;
-			ball_blue=(GameObject)Instantiate(blue_pre);
+			ball_blue=Instantiate(blue_pre);
 		}
 		else
 		{
@@ -624,7 +624,7 @@ public class Controller : MonoBehaviour
 			else if(minus<5)
 				minus=5;
 			
-			ball_blue=(GameObject)Instantiate(blue_pre);
+			ball_blue=Instantiate(blue_pre);
 		}
 		
 		ball.next=false;
@@ -651,7 +651,7 @@ public class Controller : MonoBehaviour
 			tpin=false;
 			red=true;
 			plus=6;
-			ball_pink=(GameObject)Instantiate(pink_pre);
+			ball_pink=Instantiate(pink_pre);
 		}
 		else
 		{
@@ -660,7 +660,7 @@ public class Controller : MonoBehaviour
 			else if(minus<6)
 				minus=6;
 			
-			ball_pink=(GameObject)Instantiate(pink_pre);
+			ball_pink=Instantiate(pink_pre);
 		}
 		
 		ball.next=false;
@@ -687,13 +687,13 @@ public class Controller : MonoBehaviour
 			tbla=false;
 			red=true;
 			plus=7;
-			ball_black=(GameObject)Instantiate(black_pre);
+			ball_black=Instantiate(black_pre);
 		}
 		else
 		{
 			minus=7;
 			
-			ball_black=(GameObject)Instantiate(black_pre);
+			ball_black=Instantiate(black_pre);
 		}
 		
 		ball.next=false;

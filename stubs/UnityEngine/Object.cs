@@ -41,9 +41,9 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		static public Object Instantiate(Object original)
+		static public T Instantiate<T>(T original) where T : Object
 		{
-			return Player.Clone((GameObject)original);
+			return Player.Clone(original as GameObject) as T;
 		}
 
 		static public void Destroy(Object o)
@@ -70,11 +70,6 @@ namespace UnityEngine
 		public T GetComponent<T>() where T : Component
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(Type type)
-		{
-			return gameObject.GetComponent(type);
 		}
 	}
 

@@ -44,7 +44,7 @@ public class ball : MonoBehaviour
 	public virtual void  Update ()
 	{
 		if (stop)
-		if (((Rigidbody)GetComponent(typeof(Rigidbody))).velocity.magnitude < 0.2f) {
+		if (GetComponent<Rigidbody>().velocity.magnitude < 0.2f) {
 			if (red1 != null)
 			if (red1.GetComponent<Rigidbody>().velocity.magnitude >= 0.5f)
 				return;
