@@ -174,9 +174,9 @@ public class main_menu : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.depth = 1;
-		float num = Screen.width / native_width;
-		float num2 = Screen.height / native_height;
-		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(num, num2, 1f));
+		float dx = Screen.width / native_width;
+		float dy = Screen.height / native_height;
+		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(dx, dy, 1f));
 		if (issplash)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), splash);

@@ -1237,12 +1237,11 @@ public class Controller : MonoBehaviour
     {
 			//checks if any touch performed
         Touch touch = Input.GetTouch(0);
-        TouchPhase phase = Input.GetTouch(0).phase;
 			
-			if(phase==TouchPhase.Began)
+			if(touch.phase==TouchPhase.Began)
 				startPos = touch.position;
 			
-			else if(phase == TouchPhase.Moved)
+			else if(touch.phase == TouchPhase.Moved)
 			{
 
 				endPos=touch.position;
@@ -1274,7 +1273,7 @@ public class Controller : MonoBehaviour
 				}
 			}
 			
-			else if(phase == TouchPhase.Ended)
+			else if(touch.phase == TouchPhase.Ended)
 				amb=0;
 
 }
@@ -1460,8 +1459,6 @@ public class Controller : MonoBehaviour
 	public void OnGUI()
 	{
 		
-		bool one_time = true;
-
 		float dx = Screen.width / native_width; 
 		float dy= Screen.height / native_height;
 
@@ -1501,7 +1498,7 @@ public class Controller : MonoBehaviour
 		
 		else if(isGamePaused)
 		{
-			if(One_time==one_time){
+			if(One_time){
 				Debug.Log ("Pause Done");
 				admobController.SendMessage("ShowUnityAd");
 				admobController.SendMessage("RequestBanner");
@@ -1555,9 +1552,8 @@ public class Controller : MonoBehaviour
 				{
 					//checks if any touch performed
 					Touch touch = Input.GetTouch(0);
-					TouchPhase phase = Input.GetTouch(0).phase;					
 
-					if(phase==TouchPhase.Moved)
+					if(touch.phase==TouchPhase.Moved)
 					{		
 						endPos=touch.position;
 						hp=endPos.y;
