@@ -100,7 +100,7 @@ public class main_menu : MonoBehaviour
 
 	private bool kala;
 
-	private bool loding;
+	private bool loading;
 
 	private bool pinfo;
 
@@ -477,7 +477,7 @@ public class main_menu : MonoBehaviour
 				Application.LoadLevel("Play");
 			}
 		}
-		if (loding)
+		if (loading)
 		{
 			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), bg);
 			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), dark);

@@ -52,7 +52,7 @@ public class PlayTests
 	{
 		Game.Practice();
 		Assert.Contains("Y0", Game.Run("hold 1150 680 20"));
-		Assert.Equal(2f, Controller.variable, 3);
+		Assert.Equal(2f, Controller.power, 3);
 		Game.Run("wait 0.5");
 		Assert.Equal(24 * Controller.dir.x, Game.Find("Cue Stick").GetComponent<Rigidbody>().velocity.x, 2);
 		Assert.Equal(800, Controller.clevel);
@@ -74,7 +74,7 @@ public class PlayTests
 		Game.Practice();
 		Game.Run("hold 1150 680 20", "wait 0.5", "trigger manna(Clone) Cue Stick");
 		Rigidbody cue = Game.Find("manna(Clone)").GetComponent<Rigidbody>();
-		float push = Controller.variable * Controller.clevel / 1.5f * Player.step * 0.94f;
+		float push = Controller.power * Controller.clevel / 1.5f * Player.step * 0.94f;
 		Assert.Equal(Controller.dir.x * push, cue.velocity.x, 3);
 		Assert.Equal(Controller.dir.z * push, cue.velocity.z, 3);
 		Assert.Null(Game.Find("Cue Stick"));

@@ -67,9 +67,9 @@ public class Controller : MonoBehaviour
 	public float radius=4;
 	private float distance;
 	
-	private float mangof;
-	private float variablef;
-	private float h_variablef;
+	private float foul_time;
+	private float foul_width;
+	private float foul_height;
 	
 	[System.NonSerialized] public static float clevel;
 	
@@ -79,7 +79,7 @@ public class Controller : MonoBehaviour
 	public LineRenderer blr;
 
 	private bool khed;
-	private bool atom;
+	private bool hit_released;
 	private bool shot=false;
 	private bool flik;
 	private bool daction=false;
@@ -111,8 +111,8 @@ public class Controller : MonoBehaviour
 	
 	[System.NonSerialized] public static bool splash;
 	
-	private bool lleft;
-	private bool rrite;
+	private bool can_lower;
+	private bool can_raise;
 	private bool wari_change=false;
 	
 	private bool tcam=false;
@@ -122,13 +122,13 @@ public class Controller : MonoBehaviour
 	private float native_width = 1280;
 	private float native_height = 800;
 	
-	private float mango=0;
-	[System.NonSerialized] public static float variable;
+	private float meter_time=0;
+	[System.NonSerialized] public static float power;
 	private float stime;
 	private float svalue;
-	private float hp;
-	private float hph;
-	private float amb;
+	private float tip_y;
+	private float tip_x;
+	private float aim_time;
 
 	private float rem_time=5;
 	
@@ -136,7 +136,7 @@ public class Controller : MonoBehaviour
 	
 	private float Dist;
 	
-	private float tt=3;
+	private float turn_time=3;
 	
 	private int inc_dec;
 	private int nor;
@@ -219,11 +219,11 @@ public class Controller : MonoBehaviour
 		cam_rot=this.transform.eulerAngles;
 		mset=true;
 		clevel=900;
-		variable=0;
+		power=0;
 		
 		isGameOver=false;
 		isGamePaused=false;
-		atom=true;
+		hit_released=true;
 		btn=false;
 		
 		
@@ -233,8 +233,8 @@ public class Controller : MonoBehaviour
 		minus=0;
 		plus=0;
 		Global.player1=true;
-		lleft=true;
-		rrite=true;
+		can_lower=true;
+		can_raise=true;
 		red=true;
 		any=false;
 		yel=false;
@@ -1225,15 +1225,15 @@ public class Controller : MonoBehaviour
 		}
 		
 		if(transform.position.y<10)
-			rrite=true;
-		else rrite=false;
+			can_raise=true;
+		else can_raise=false;
 		
 		if(transform.position.y>1)
-			lleft=true;
-		else lleft=false;
+			can_lower=true;
+		else can_lower=false;
 		
 		
-		if (Input.touchCount > 0 && btn && !cue_point && atom && !wari_change)
+		if (Input.touchCount > 0 && btn && !cue_point && hit_released && !wari_change)
     {
 			//checks if any touch performed
         Touch touch = Input.GetTouch(0);
@@ -1251,30 +1251,30 @@ public class Controller : MonoBehaviour
 				{
 					if(mycam==true)
 					{
-						amb+=Time.deltaTime;
-						transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,touch.deltaPosition.y+touch.deltaPosition.x,amb));
-						danda.transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,touch.deltaPosition.y+touch.deltaPosition.x,amb));
+						aim_time+=Time.deltaTime;
+						transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,touch.deltaPosition.y+touch.deltaPosition.x,aim_time));
+						danda.transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,touch.deltaPosition.y+touch.deltaPosition.x,aim_time));
 					}
 					
 					else
 					{
-						if(touch.deltaPosition.y>3 && rrite )
+						if(touch.deltaPosition.y>3 && can_raise )
 							transform.position=new Vector3(transform.position.x,transform.position.y+0.2f,transform.position.z);
-						else if(touch.deltaPosition.y<-3 && lleft)
+						else if(touch.deltaPosition.y<-3 && can_lower)
 							transform.position=new Vector3(transform.position.x,transform.position.y-0.2f,transform.position.z);
 						
 						
-						amb+=Time.deltaTime;
+						aim_time+=Time.deltaTime;
 						
-						transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,force.x/20,amb));
-						danda.transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,force.x/20,amb));
+						transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,force.x/20,aim_time));
+						danda.transform.RotateAround(ball_main.transform.position,Vector3.up,Mathf.Lerp(0,force.x/20,aim_time));
 						
 					}
 				}
 			}
 			
 			else if(touch.phase == TouchPhase.Ended)
-				amb=0;
+				aim_time=0;
 
 }
 
@@ -1331,11 +1331,11 @@ public class Controller : MonoBehaviour
 			camo=true;
 		}
 		else		top_cam.SetActive(true);
-		danda.GetComponent<Rigidbody>().AddForce(-dir.x*variable*400,0.0f,-dir.z*variable*400);
+		danda.GetComponent<Rigidbody>().AddForce(-dir.x*power*400,0.0f,-dir.z*power*400);
 		
 		yield return new WaitForSeconds(0.4f);
 		
-		danda.GetComponent<Rigidbody>().AddForce(dir.x*variable*1000,0.0f,dir.z*variable*1000);
+		danda.GetComponent<Rigidbody>().AddForce(dir.x*power*1000,0.0f,dir.z*power*1000);
 		
 		tcam=false;
 		btn=false;
@@ -1556,18 +1556,18 @@ public class Controller : MonoBehaviour
 					if(touch.phase==TouchPhase.Moved)
 					{		
 						endPos=touch.position;
-						hp=endPos.y;
-						hph=endPos.x;
+						tip_y=endPos.y;
+						tip_x=endPos.x;
 					}
 				}
 				
-				hp=Mathf.Clamp(hp,220,520);
-				hph=Mathf.Clamp(hph,500,720);
-				GUI.DrawTexture(new Rect(hph,740-hp,60,60),dot);
+				tip_y=Mathf.Clamp(tip_y,220,520);
+				tip_x=Mathf.Clamp(tip_x,500,720);
+				GUI.DrawTexture(new Rect(tip_x,740-tip_y,60,60),dot);
 				
 				if(GUI.Button(new Rect(10,650,180,80),string.Empty,done))
 				{
-					metal.bounciness=(hp-320)/300+0.33f;
+					metal.bounciness=(tip_y-320)/300+0.33f;
 					cue_point=false;
 				}
 			}
@@ -1711,8 +1711,8 @@ public class Controller : MonoBehaviour
 			{
 				if(GUI.Button(new Rect(10,550,100,100),string.Empty,point))
 				{
-					hp=370;
-					hph=610;
+					tip_y=370;
+					tip_x=610;
 					cue_point=true;
 				}
 				
@@ -1726,14 +1726,14 @@ public class Controller : MonoBehaviour
 				if(Global.mode==1)
 					if(Global.player1)
 				{
-					tt-=Time.deltaTime/2;
-					if(tt>0)
+					turn_time-=Time.deltaTime/2;
+					if(turn_time>0)
 						GUI.Label(new Rect(0,100,1280,100),Global.name1+" Turn...", cStyle);
 					}
 				else
 				{
-						tt-=Time.deltaTime/2;
-						if(tt>0)
+						turn_time-=Time.deltaTime/2;
+						if(turn_time>0)
 					GUI.Label(new Rect(0,100,1280,100),Global.name2+" Turn...", cStyle);
 				}
 				
@@ -1809,43 +1809,43 @@ public class Controller : MonoBehaviour
 				GUI.DrawTexture(new Rect(1228,195,20,410),pb_bg);
 				if (GUI.RepeatButton (new Rect (native_width-168, native_height-168, 128, 128),"",hit_btn) && !flik) 
 				{
-					atom=false;
+					hit_released=false;
 					//meter speed increase and decrease
 					if(inc_dec%2==0)
 					{
-						mango+=Time.deltaTime;
-						variable=Mathf.Lerp(0,5,mango);
+						meter_time+=Time.deltaTime;
+						power=Mathf.Lerp(0,5,meter_time);
 						
-						if(variable==5)
+						if(power==5)
 						{
-							mango=0;
+							meter_time=0;
 							inc_dec++;
 						}
 					}
 					
 					else
 					{
-						mango+=Time.deltaTime*3;
-						variable=Mathf.Lerp(5,0,mango);
+						meter_time+=Time.deltaTime*3;
+						power=Mathf.Lerp(5,0,meter_time);
 						
-						if(variable==0)
+						if(power==0)
 						{
-							mango=0;
+							meter_time=0;
 							inc_dec++;
 						}
 					}
 					
 					//meter maintained when released detected
-					GUI.DrawTexture(new Rect(1230,605,20,-82*variable),pb);
+					GUI.DrawTexture(new Rect(1230,605,20,-82*power),pb);
 				}
 				
-				else if(Event.current.type==EventType.Repaint && !atom)
+				else if(Event.current.type==EventType.Repaint && !hit_released)
 				{
 					Debug.Log("Y0");
 					
-					atom=true;
+					hit_released=true;
 					
-					mango=0;
+					meter_time=0;
 					inc_dec=0;
 					stime=0;
 					dir=Camera.main.transform.forward;
@@ -1854,23 +1854,23 @@ public class Controller : MonoBehaviour
 				}
 			}
 			else
-				tt=3;
+				turn_time=3;
 			
 			if(fol)
 			{
 				rem_time-=Time.deltaTime;
 				if(rem_time<1)
 				{
-					mangof=0;
+					foul_time=0;
 					fol=false;
 					rem_time=5;
 				}
 				else
 				{
-					mangof+=Time.deltaTime/2;
-					variablef=Mathf.Lerp(0,270,mangof);
-					h_variablef=Mathf.Lerp(0,100,mangof);
-					GUI.DrawTexture(new Rect(native_width/2-variablef/2,native_height/2-h_variablef/2,variablef,h_variablef),fool);
+					foul_time+=Time.deltaTime/2;
+					foul_width=Mathf.Lerp(0,270,foul_time);
+					foul_height=Mathf.Lerp(0,100,foul_time);
+					GUI.DrawTexture(new Rect(native_width/2-foul_width/2,native_height/2-foul_height/2,foul_width,foul_height),fool);
 				}
 			}
 			
@@ -1902,7 +1902,7 @@ public class Controller : MonoBehaviour
 	
 	public void Once()
 	{
-		atom=false;
+		hit_released=false;
 	}
 	
 	public void Main(){}

@@ -329,7 +329,7 @@ public class ball : MonoBehaviour
 			danda = GameObject.Find("Cue Stick");
 			if (PlayerPrefs.GetInt ("sound")==0)
 			GetComponent<AudioSource>().PlayOneShot (b2s);
-			GetComponent<Rigidbody>().AddForce (Controller.dir.x * Controller.variable * Controller.clevel/1.5f,0,Controller.dir.z*Controller.variable*Controller.clevel/1.5f);
+			GetComponent<Rigidbody>().AddForce (Controller.dir.x * Controller.power * Controller.clevel/1.5f,0,Controller.dir.z*Controller.power*Controller.clevel/1.5f);
 			danda.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			danda.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		    danda.SetActive(false);
