@@ -468,7 +468,7 @@ public class main_menu : MonoBehaviour
 			GUI.DrawTexture(new Rect(0f, 0f, native_width, native_height), obg);
 			GUI.DrawTexture(new Rect(180f, 254f, 420f, 292f), flags[Global.p1]);
 			GUI.DrawTexture(new Rect(680f, 254f, 420f, 292f), flags[Global.p2]);
-			GUI.Label(new Rect(0f, 0f, 1280f, 800f), "VS", labelStyle);
+			GUI.Label(new Rect(0f, 0f, native_width, native_height), "VS", labelStyle);
 			GUI.Label(new Rect(180f, 550f, 420f, 100f), Global.name1, labelStyle);
 			GUI.Label(new Rect(680f, 550f, 420f, 100f), Global.name2, labelStyle);
 			if (GUI.Button(new Rect(1010f, 720f, 230f, 60f), string.Empty, next))

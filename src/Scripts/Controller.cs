@@ -1467,14 +1467,14 @@ public class Controller : MonoBehaviour
 		if(isGameOver)
 		{
 			GUI.DrawTexture(new Rect(250,150,740,540),game_over);
-			GUI.Label(new Rect(0,275,1280,100),Global.name1+" : "+score1.ToString()+ "   "+ Global.name2+" : "+score2.ToString(),cStyle);
+			GUI.Label(new Rect(0,275,native_width,100),Global.name1+" : "+score1.ToString()+ "   "+ Global.name2+" : "+score2.ToString(),cStyle);
 			
 			if(score1>score2)
-				GUI.Label(new Rect(0,375,1280,100), Global.name1+" Wins", cStyle);
+				GUI.Label(new Rect(0,375,native_width,100), Global.name1+" Wins", cStyle);
 			else if(score2>score1)
-				GUI.Label(new Rect(0,375,1280,100), Global.name2+" Wins", cStyle);
+				GUI.Label(new Rect(0,375,native_width,100), Global.name2+" Wins", cStyle);
 			else
-				GUI.Label(new Rect(0,375,1280,100), "Match Draw...", cStyle);
+				GUI.Label(new Rect(0,375,native_width,100), "Match Draw...", cStyle);
 			
 			if(GUI.Button(new Rect(510,470,260,60),string.Empty,mainmenu))
 			{
@@ -1545,7 +1545,7 @@ public class Controller : MonoBehaviour
 		{
 			if(cue_point)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),dark);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),dark);
 				
 				if(GUI.RepeatButton (new Rect (native_width/2-200, native_height/2-200, 400, 400), "",pont))
 					if (Input.touchCount > 0)
@@ -1575,7 +1575,7 @@ public class Controller : MonoBehaviour
 			
 			if(mset)
 			{
-				GUI.Label(new Rect(0,40,1280,100),"Place your CueBall...",cStyle);
+				GUI.Label(new Rect(0,40,native_width,100),"Place your CueBall...",cStyle);
 				if(GUI.Button(new Rect(1070,30,180,80),string.Empty,done))
 				{
 					mset=false;
@@ -1728,13 +1728,13 @@ public class Controller : MonoBehaviour
 				{
 					turn_time-=Time.deltaTime/2;
 					if(turn_time>0)
-						GUI.Label(new Rect(0,100,1280,100),Global.name1+" Turn...", cStyle);
+						GUI.Label(new Rect(0,100,native_width,100),Global.name1+" Turn...", cStyle);
 					}
 				else
 				{
 						turn_time-=Time.deltaTime/2;
 						if(turn_time>0)
-					GUI.Label(new Rect(0,100,1280,100),Global.name2+" Turn...", cStyle);
+					GUI.Label(new Rect(0,100,native_width,100),Global.name2+" Turn...", cStyle);
 				}
 				
 				if(clevel==900)
@@ -1876,7 +1876,7 @@ public class Controller : MonoBehaviour
 			
 			if(wari_change)
 			{
-				GUI.DrawTexture(new Rect(0,0,1280,800),dark);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height),dark);
 				
 				if(Global.player1)
 					GUI.Label(new Rect(170,280,940,100),"Do you Want " +Global.name2+" to Play Again?", cStyle);
