@@ -78,7 +78,7 @@ public class Controller : MonoBehaviour
 	public LineRenderer lr;			//For middle cue ball line animation
 	public LineRenderer blr;
 
-	private bool khed;
+	private bool shooting;
 	private bool hit_released;
 	private bool shot=false;
 	private bool flik;
@@ -364,7 +364,7 @@ public class Controller : MonoBehaviour
 		}
 	}
 
-	public IEnumerator chupo()
+	public IEnumerator replace_cue_ball()
 	{
 
 		yield return new WaitForSeconds(2f);
@@ -463,7 +463,7 @@ public class Controller : MonoBehaviour
 			minus=4;
 		
 		
-		StartCoroutine(chupo());
+		StartCoroutine(replace_cue_ball());
 	}
 		
 		
@@ -1284,7 +1284,7 @@ public class Controller : MonoBehaviour
 		
 		if(!top_cam.active || (tcam && mycam))
 		{
-				if(!khed)
+				if(!shooting)
 				{
 					if(Physics.Raycast(ball_main.transform.position,fwd,out mid_hit))
 					{
@@ -1322,7 +1322,7 @@ public class Controller : MonoBehaviour
 	
 	IEnumerator action()
 	{
-		khed=true;
+		shooting=true;
 		dir=Camera.main.transform.forward;
 		
 		if(!mycam)
@@ -1357,7 +1357,7 @@ public class Controller : MonoBehaviour
 		camo=false;
 		
 		
-		khed=false;
+		shooting=false;
 		
 		if(mset)
 			top_cam.SetActive(true);

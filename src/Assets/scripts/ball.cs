@@ -160,7 +160,7 @@ public class ball : MonoBehaviour
 			black.GetComponent<Rigidbody>().velocity = Vector3.zero;
 			black.GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 			}
-			StartCoroutine(chupo());
+			StartCoroutine(end_shot());
 			if ( ! (tch)) {
 				Debug.Log ("FOULLLLL");
 				foul = true;
@@ -177,7 +177,7 @@ public class ball : MonoBehaviour
 		}
 	}
 
-	public IEnumerator chupo()
+	public IEnumerator end_shot()
 	{
 		yield return new WaitForSeconds(2);
 		next = true;
