@@ -1726,13 +1726,15 @@ public class Controller : MonoBehaviour
 				if(Global.mode==1)
 					if(Global.player1)
 				{
-					turn_time-=Time.deltaTime/2;
+					if(Event.current.type==EventType.Repaint)
+						turn_time-=Time.deltaTime/2;
 					if(turn_time>0)
 						GUI.Label(new Rect(0,100,native_width,100),Global.name1+" Turn...", cStyle);
 					}
 				else
 				{
-						turn_time-=Time.deltaTime/2;
+						if(Event.current.type==EventType.Repaint)
+							turn_time-=Time.deltaTime/2;
 						if(turn_time>0)
 					GUI.Label(new Rect(0,100,native_width,100),Global.name2+" Turn...", cStyle);
 				}
@@ -1856,7 +1858,7 @@ public class Controller : MonoBehaviour
 			else
 				turn_time=3;
 			
-			if(fol)
+			if(fol && Event.current.type==EventType.Repaint)
 			{
 				rem_time-=Time.deltaTime;
 				if(rem_time<1)
