@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 
 [Serializable]
@@ -137,7 +138,7 @@ public class main_menu : MonoBehaviour
 		flags = new Texture[10];
 	}
 
-	public virtual void Start()
+	public virtual IEnumerator Start()
 	{
 		Time.timeScale = 1f;
 		Global.name1 = PlayerPrefs.GetString("p1n", string.Empty);
@@ -151,6 +152,7 @@ public class main_menu : MonoBehaviour
 			isplay = false;
 			ishelp = false;
 			isquit = false;
+			yield return new WaitForSeconds(2f);
 		}
 		udfstart();
 		Handheld.StopActivityIndicator();

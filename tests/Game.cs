@@ -35,6 +35,7 @@ static public class Game
 		TextWriter console = Console.Out;
 		Console.SetOut(output);
 		Program.Start();
+		Program.Run("wait 2");
 		Console.SetOut(console);
 		return output.ToString();
 	}

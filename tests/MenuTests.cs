@@ -16,7 +16,7 @@ public class MenuTests
 
 		StringWriter output = new StringWriter();
 		TextWriter console = Console.Out;
-		Console.SetIn(new StringReader("click 10\nshow\n"));
+		Console.SetIn(new StringReader("click 10\nwait 2\nshow\n"));
 		Console.SetOut(output);
 		try
 		{
